@@ -1,0 +1,57 @@
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>
+/// The countdown runs only in pro mode. Its start comes from
+/// timeRequiredForEachLevel[currentLevel].
+/// </summary>
+public class TimeController : MonoBehaviour
+{
+    public int timeRemaining;
+    public Text time;
+
+    private WaitForSeconds delay = new WaitForSeconds(1);
+
+    public void StartTimer()
+    {
+        if(GameContants.isProModeEnabled)
+        {
+            timeRemaining = GameContants.timeRequiredForEachLevel[GameContants.currentLevel];
+            Debug.Log("GameTimer");
+            StartCoroutine(showGameTimer());
+        }
+    }
+
+    IEnumerator showGameTimer()
+    {
+        // The timer counts down only while currentGameState is 1. In any other state the same
+        // value is shown again each second.
+        if(GameContants.currentGameState==1)
+        timeRemaining--;
+
+        // At zero it sets isVehicleCrashed and stops rescheduling itself. StartAgainTimer resumes
+        // it.
+        if (timeRemaining <= 0)
+        {
+            GameContants.isVehicleCrashed = true;
+            yield return delay;
+        }
+        else
+        {
+            // Seconds are not zero-padded, so 65 shows as "1:5".
+            time.text = (timeRemaining / 60).ToString() + ":" + (timeRemaining % 60).ToString();
+            yield return delay;
+            StartCoroutine(showGameTimer());
+        }
+
+    }
+
+    public void StartAgainTimer()
+    {
+         StartCoroutine(showGameTimer());
+    }
+
+ 
+}
