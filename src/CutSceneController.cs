@@ -61,8 +61,8 @@ public class CutSceneController : MonoBehaviour {
             this.GetComponent<Animator> ().SetBool ("isLevel" + GameContants.currentLevel, true);
         }else{
             HideAndShowOtherControls (true);
-            // With no cut scene, this uses the HUD on this same object, not mHUD.
-            this.GetComponent<HUD> ().showLevelObjectiveDialogWithDelay(0.01f);
+            // With no cut scene, this goes straight to the objective through mHUD.
+            mHUD.showLevelObjectiveDialogWithDelay(0.01f);
         }
     }
 

@@ -17,6 +17,16 @@ public class SoundManager : MonoBehaviour
     private bool isMusicON, isSoundON;
 
     /// <summary>
+    /// Ids for PlayMusic and PlaySound, from their switches. No typing clip: TextTypingEffect is an
+    /// id PlaySound passes over.
+    /// </summary>
+    public static class SoundID
+    {
+        public const int CarRaceBgMusic = 1, CutSceneBgMusic = 2;
+        public const int ButtonClickEffect = 0, LevelFailedSound = 1, LevelCompletedSound = 2, VehicleCrash = 3, ChainCrash = 4, TextTypingEffect = 6;
+    }
+
+    /// <summary>
     /// Reach the manager through Instance, which stays null until an Awake has run.
     /// </summary>
     private SoundManager()

@@ -40,8 +40,8 @@ public class TimeController : MonoBehaviour
         }
         else
         {
-            // Seconds are not zero-padded, so 65 shows as "1:5".
-            time.text = (timeRemaining / 60).ToString() + ":" + (timeRemaining % 60).ToString();
+            // Seconds are zero-padded, so 65 shows as "1:05".
+            time.text = (timeRemaining / 60).ToString() + ":" + (timeRemaining % 60).ToString("00");
             yield return delay;
             StartCoroutine(showGameTimer());
         }
@@ -50,6 +50,8 @@ public class TimeController : MonoBehaviour
 
     public void StartAgainTimer()
     {
+         // The chain may still be running; one chain only, so the timer drops a second a second.
+         StopAllCoroutines();
          StartCoroutine(showGameTimer());
     }
 
