@@ -72,7 +72,7 @@ namespace UnityEngine
     public class GameObject : Object
     {
         internal readonly List<Component> components = new List<Component>();
-        internal bool persistent, asset;
+        internal bool persistent;
         public string tag = "Untagged";
 
         public GameObject(string name, params Type[] components)
