@@ -31,10 +31,11 @@ public class TimeController : MonoBehaviour
         if(GameContants.currentGameState==1)
         timeRemaining--;
 
-        // At zero it sets isVehicleCrashed and stops rescheduling itself. StartAgainTimer resumes
-        // it.
+        // At zero it shows "0:00", sets isVehicleCrashed and stops rescheduling itself.
+        // StartAgainTimer resumes it.
         if (timeRemaining <= 0)
         {
+            time.text = "0:00";
             GameContants.isVehicleCrashed = true;
             yield return delay;
         }

@@ -154,6 +154,7 @@ public class GameplayTests : GameTest
         Assert.Equal("1:05", text.text);
 
         Run("wait 76");
+        Assert.Equal("0:00", text.text);
         Assert.True(Shown("HUD/DialogPanel/Failed"));
         Assert.False(Get<RCC_CarControllerV3>(Player).canControl);
     }
