@@ -15,7 +15,7 @@ public class CutSceneController : MonoBehaviour {
     /// <summary>
     /// Indexed by GameContants.currentLevel; a null slot skips the cut scene for that level.
     /// </summary>
-    public GameObject[] cutScenes= new GameObject[7];
+    public GameObject[] cutScenes= new GameObject[GameContants.Total_Levels];
     public GameObject cutSceneDialog;
     public GameObject skipBtn;
     public Text cutSceneTxt;

@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class LevelLoader : MonoBehaviour {
 
-    public Transform[] levelsArray = new Transform[7];
+    public Transform[] levelsArray = new Transform[GameContants.Total_Levels];
 
     void Start () {
         // Spawns the prefab for currentLevel at the world origin.

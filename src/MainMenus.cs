@@ -28,7 +28,7 @@ public class MainMenus : MonoBehaviour
         if (!GameContants.isPrefInitialized)
         {
             GameContants.isPrefInitialized = true;
-            GameContants.coinsInHand = PlayerPrefs.GetInt(string.Empty + GameContants.PlayPrefNames.COINS_IN_HAND,500);
+            GameContants.coinsInHand = PlayerPrefs.GetInt(string.Empty + GameContants.PlayPrefNames.COINS_IN_HAND,GameContants.Default_Coins_In_Hand);
             PlayerPrefs.Save();
             transform.GetChild(0).gameObject.SetActive(true);
             transform.GetChild(1).gameObject.SetActive(false);
@@ -95,7 +95,7 @@ public class MainMenus : MonoBehaviour
     {
         if (isLevelSelectionExist)
         {
-            SoundManager.Instance.PlaySound(0);
+            SoundManager.Instance.PlaySound(SoundManager.SoundID.ButtonClickEffect);
             modeSelectionMenu.SetActive(true);
         }
         else
@@ -111,7 +111,7 @@ public class MainMenus : MonoBehaviour
     /// </summary>
     public void ModeSelection(int selectedEpisode)
     {
-        SoundManager.Instance.PlaySound(0);
+        SoundManager.Instance.PlaySound(SoundManager.SoundID.ButtonClickEffect);
         GameContants.currentEpisode = selectedEpisode;
         // The key joins the episode and the pref name with ":", so each episode keeps its own
         // unlocked level. Default 0 leaves only the first level open.
@@ -119,8 +119,8 @@ public class MainMenus : MonoBehaviour
 
         if (selectedEpisode == 0)
         {
-            // Range(0, 10000) gives 0..9999, and % 7 turns that into 0..6.
-            GameContants.currentLevel = UnityEngine.Random.Range(0, 10000) % 7;
+            // Range(0, 10000) gives 0..9999, and % Total_Levels turns that into 0..6.
+            GameContants.currentLevel = UnityEngine.Random.Range(0, 10000) % GameContants.Total_Levels;
             GameContants.isFreeRideModeEnabled = true;
             heroSelectionMenu.SetActive(true);
             modeSelectionMenu.SetActive(false);
@@ -148,7 +148,7 @@ public class MainMenus : MonoBehaviour
 
     public void PlayLevel(int selectLevel)
     {
-        SoundManager.Instance.PlaySound(0);
+        SoundManager.Instance.PlaySound(SoundManager.SoundID.ButtonClickEffect);
         // Taps on locked levels only play the click sound.
         if (selectLevel <= GameContants.UnlockedLevel)
         {
@@ -163,23 +163,23 @@ public class MainMenus : MonoBehaviour
 
     public void SelectHero(int selectHero)
     {
-        SoundManager.Instance.PlaySound(0);
+        SoundManager.Instance.PlaySound(SoundManager.SoundID.ButtonClickEffect);
         GameContants.currentVehicle = selectHero;
-        GameContants.currentScene = 1;
+        GameContants.currentScene = (int)GameContants.SceneNames.GamePlay2;
         // The choices are stored in GameContants before loading, because the next scene reads
         // currentLevel and currentVehicle.
-        SceneManager.LoadScene(2);
+        SceneManager.LoadScene((int)GameContants.SceneNames.Loading);
     }
 
     public void MoreGames()
     {
-        SoundManager.Instance.PlaySound(0);
+        SoundManager.Instance.PlaySound(SoundManager.SoundID.ButtonClickEffect);
         Application.OpenURL("https://play.google.com/store/apps/developer?id=Example+Game+Studio");
     }
 
     public void RateUs()
     {
-        SoundManager.Instance.PlaySound(0);
+        SoundManager.Instance.PlaySound(SoundManager.SoundID.ButtonClickEffect);
         Application.OpenURL("market://details?id=com.renrotix.extremecar.extremeracing.toycars.ExtremeToyCarRacing.NextLevel");
         rateUsBtn.SetActive(false);
         PlayerPrefs.SetInt("RateUS", 1);
@@ -188,13 +188,13 @@ public class MainMenus : MonoBehaviour
 
     public void ExistGame()
     {
-        SoundManager.Instance.PlaySound(0);
+        SoundManager.Instance.PlaySound(SoundManager.SoundID.ButtonClickEffect);
         BackKeyPressed();
     }
 
     public void PrivacyPolicy()
     {
-        SoundManager.Instance.PlaySound(0);
+        SoundManager.Instance.PlaySound(SoundManager.SoundID.ButtonClickEffect);
         Application.OpenURL("http://zenrotix.webs.com/privacy-policy");
     }
 
@@ -204,7 +204,7 @@ public class MainMenus : MonoBehaviour
     /// </summary>
     public void BackKeyPressed()
     {
-        SoundManager.Instance.PlaySound(0);
+        SoundManager.Instance.PlaySound(SoundManager.SoundID.ButtonClickEffect);
         // Only the first active panel in this order is handled.
         if (mainMenu.activeSelf)
         {

@@ -9,7 +9,7 @@ public class PlayersLevelPosition : MonoBehaviour
     public GameObject rccCamera;
     public Transform levels;
     public Transform props;
-    public Vector3[] levelPosition = new Vector3[7];
+    public Vector3[] levelPosition = new Vector3[GameContants.Total_Levels];
     public HUD mHUD;
     void Awake()
     {
@@ -22,7 +22,7 @@ public class PlayersLevelPosition : MonoBehaviour
 
         // Expects four vehicle children. Only the one matching currentVehicle becomes the player,
         // the camera target and the HUD's player.
-        for (int i=0;i<4;++i)
+        for (int i=0;i<GameContants.Total_Vehicles;++i)
         {
             if(i!=GameContants.currentVehicle)
             {

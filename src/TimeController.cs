@@ -26,9 +26,9 @@ public class TimeController : MonoBehaviour
 
     IEnumerator showGameTimer()
     {
-        // The timer counts down only while currentGameState is 1. In any other state the same
+        // The timer counts down only while currentGameState is GamePlay. In any other state the same
         // value is shown again each second.
-        if(GameContants.currentGameState==1)
+        if(GameContants.currentGameState==(int)GameContants.GameStates.GamePlay)
         timeRemaining--;
 
         // At zero it shows "0:00", sets isVehicleCrashed and stops rescheduling itself.
