@@ -13,15 +13,15 @@ public class ChainController : MonoBehaviour {
     /// <summary>
     /// Force limit on each axis; a reading of 1001 or -1001 on any of x, y or z counts as a break.
     /// </summary>
-    int ChangeRangeVal=1000;
-    int BrakeForceVal = 100;
-    int BrakeTorqueVal = 1;
+    int ForceLimitVal=1000;
+    int BreakForceVal = 100;
+    int BreakTorqueVal = 1;
 
     /// <summary>
     /// Sparks stay on for 0.5 s, then another 3 s must pass before they can fire again.
     /// </summary>
-    WaitForSeconds delay2 = new WaitForSeconds(3);
-    WaitForSeconds delay = new WaitForSeconds(0.5f);
+    WaitForSeconds sparkRestDelay = new WaitForSeconds(3);
+    WaitForSeconds sparkDelay = new WaitForSeconds(0.5f);
 
     bool isSparking=false;
     bool isChainedBreak=false;
@@ -43,13 +43,13 @@ public class ChainController : MonoBehaviour {
         // isChainedBreak makes this fire only once; later frames skip it even while the force
         // stays high.
         if (!isChainedBreak && currentHings != null && GameContants.currentGameState == (int)GameContants.GameStates.GamePlay) {
-            if (currentHings.currentForce.x > ChangeRangeVal || currentHings.currentForce.x < -ChangeRangeVal || currentHings.currentForce.z > ChangeRangeVal || currentHings.currentForce.z < -ChangeRangeVal || currentHings.currentForce.y > ChangeRangeVal || currentHings.currentForce.y < -ChangeRangeVal) {
+            if (currentHings.currentForce.x > ForceLimitVal || currentHings.currentForce.x < -ForceLimitVal || currentHings.currentForce.z > ForceLimitVal || currentHings.currentForce.z < -ForceLimitVal || currentHings.currentForce.y > ForceLimitVal || currentHings.currentForce.y < -ForceLimitVal) {
                 if (GameContants.currentGameState == (int)GameContants.GameStates.GamePlay) {
                     isChainedBreak = true;
                     // Lowering the break limits makes the physics engine actually snap the joint
                     // on the next steps.
-                    currentHings.breakForce = BrakeForceVal;
-                    currentHings.breakTorque = BrakeTorqueVal;
+                    currentHings.breakForce = BreakForceVal;
+                    currentHings.breakTorque = BreakTorqueVal;
                     // If the finish line was already crossed, the break still stops the vehicles
                     // but shows no fail dialog.
                     if (!GameContants.isTouchEndLine) {
@@ -85,9 +85,9 @@ public class ChainController : MonoBehaviour {
     }
 
     IEnumerator HideSparkingEffect(){
-        yield return delay;
+        yield return sparkDelay;
         particalEffect.SetActive (false);
-        yield return delay2;
+        yield return sparkRestDelay;
         isSparking = false;
     }
 

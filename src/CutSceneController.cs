@@ -94,13 +94,10 @@ public class CutSceneController : MonoBehaviour {
         }
     }
 
-    /// <summary>
-    /// Despite the name, the flag is passed straight to SetActive, so true shows the controls.
-    /// </summary>
-    void HideAndShowOtherControls(bool isHiding){
+    void HideAndShowOtherControls(bool isShowing){
         if (otherControls != null && otherControls.Length > 0) {
             foreach (GameObject _g in otherControls) {
-                _g.SetActive (isHiding);
+                _g.SetActive (isShowing);
             }
         }
     }

@@ -12,9 +12,9 @@ public class Loading : MonoBehaviour {
 		StartCoroutine (LevelCoroutine(GameContants.currentScene));
 	}
 
-	IEnumerator LevelCoroutine(int levelName){
+	IEnumerator LevelCoroutine(int sceneIndex){
         // Flashes mStart each frame until the scene in GameContants.currentScene has loaded.
-        AsyncOperation async= SceneManager.LoadSceneAsync (levelName);
+        AsyncOperation async= SceneManager.LoadSceneAsync (sceneIndex);
 		async.allowSceneActivation = true;
 		while (!async.isDone) {
             mStart.enabled = !mStart.enabled;
