@@ -18,9 +18,9 @@ public class EnvironmentController : MonoBehaviour {
 			// When both picks match, nothing is swapped. The code reads world position but writes
 			// localPosition, so it assumes the parts sit under an unmoved parent.
 			if (ranVal1 != ranVal2) {
-				positionTemp = new Vector3 (parts [ranVal1].position.x, parts [ranVal1].position.y, parts [ranVal1].position.z);
+				positionTemp = parts [ranVal1].position;
 				parts [ranVal1].localPosition = parts [ranVal2].localPosition;
-				parts [ranVal2].localPosition = new Vector3 (positionTemp.x, positionTemp.y, positionTemp.z);
+				parts [ranVal2].localPosition = positionTemp;
 			}
 		}
 	}
