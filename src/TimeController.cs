@@ -26,8 +26,8 @@ public class TimeController : MonoBehaviour
 
     IEnumerator showGameTimer()
     {
-        // The timer counts down only while currentGameState is GamePlay. In any other state the same
-        // value is shown again each second.
+        // The timer counts down only while currentGameState is GamePlay. In any other state the
+        // same value is shown again each second.
         if(GameContants.currentGameState==(int)GameContants.GameStates.GamePlay)
         timeRemaining--;
 
